@@ -1,0 +1,8 @@
+/// <summary>
+/// Which wheels the engine drives.
+/// </summary>
+public enum JWheelDrive {
+	Front,
+	Back,
+	All
+}

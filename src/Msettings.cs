@@ -59,6 +59,7 @@ public class Msettings : MonoBehaviour {
 				// test holds the sound state; the button texture is swapped to match it after
 				// every tap.
 				test = !test;
+				mute.mute1 = !test;
 				
 				if (test) {
 

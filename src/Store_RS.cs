@@ -20,7 +20,20 @@ public static Store_RS mee;
 			
 			
 		};
+		GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
+		GoogleIAB.queryInventory( skus );
 		checkLocks ();
+	}
+
+	void OnDisable()
+	{
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
 	}
 	
 	// Update is called once per frame
@@ -45,16 +58,19 @@ public static Store_RS mee;
 		if( Btn_Buy_NoAds.GetScreenRect().Contains( position )&& Btn_Buy_NoAds.gameObject.activeInHierarchy )
 		{
 			print( "Btn_Buy_NoAdds Is Released" );
+			GoogleIAB.purchaseProduct( "com.daldalor.donttapthewrongguy.noads" );
 		
 		}
 	if( Btn_Buy_UnLckAllTrucks.GetScreenRect().Contains( position )&& Btn_Buy_UnLckAllTrucks.gameObject.activeInHierarchy )
 		{
 			print( "Btn_Buy_UnLckAllTrucks Is Released" );
+			GoogleIAB.purchaseProduct( "com.daldalor.hilltransporter3d.unlockalltrucks" );
 			
 		}
 		if( Btn_Buy_UnLckLvlnTrucks.GetScreenRect().Contains( position )&& Btn_Buy_UnLckLvlnTrucks.gameObject.activeInHierarchy )
 		{
 			print( "Btn_Buy_UnLckLvlnTrucks Is Released" );
+			GoogleIAB.purchaseProduct( "com.daldalor.hilltransporter3d.unlockalltrucksandlevels" );
 			
 		}
 	}

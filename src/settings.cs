@@ -35,9 +35,10 @@ void Start(){
 		// these buttons.
 		if (Input.GetMouseButtonDown(0)&&!WebViewTest.ismoreGamesShowing) {
 			if(off.GetScreenRect().Contains(Input.mousePosition)){
-				// test only tracks the icon state; flipping it before the texture swap keeps icon
-				// and flag in step.
+				// test tracks the icon state, and the mute setting follows it; flipping it before
+				// the texture swap keeps icon and flag in step.
 				test = !test;
+				mute.mute1 = !test;
 				if(test == true){
 					off.texture=on;
 					print("sound on");

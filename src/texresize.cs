@@ -30,6 +30,13 @@ public class texresize : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Sent by the settings panel's back button: brings the main menu back.
+	/// </summary>
+	void MenuChecking () {
+		StartCoroutine("Check");
+	}
+
+	/// <summary>
 	/// Objects are looked up by name after the wait, so they must exist under exactly these names
 	/// by then.
 	/// </summary>

@@ -9,11 +9,13 @@ namespace RacingGameKit
 		public class CameraSettings
 		{
 			public float RotationDamping;
+			public override string ToString() { return "RotationDamping " + RotationDamping; }
 		}
 
 		public class FOVSettings
 		{
 			public bool Enabled;
+			public override string ToString() { return "Enabled " + Enabled; }
 		}
 
 		public Transform target;

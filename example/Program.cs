@@ -38,8 +38,7 @@ static class Program
 			case "":
 				return;
 			case "click":
-				Rect r = GameObject.Find(rest).guiTexture.GetScreenRect();
-				Host.Tap(r.x + r.width / 2, r.y + r.height / 2);
+				Host.Tap(GameObject.Find(rest).guiTexture);
 				return;
 			case "clickat":
 				Host.Tap(float.Parse(words[1]), float.Parse(words[2]));
@@ -68,14 +67,10 @@ static class Program
 				GameObject.Find(words[1]).SendMessage(words[2], words.Length > 3 ? string.Join(" ", words.Skip(3)) : null);
 				break;
 			case "speed":
-				float metres = float.Parse(words[1]) / 3.6f;
-				GameObject.FindWithTag("Player").rigidbody.velocity = new Vector3(metres, 0, 0);
-				foreach (WheelCollider wheel in Wheels())
-					wheel.rpm = (float)(metres / (2 * Math.PI * wheel.radius) * 60);
+				Scenes.Speed(float.Parse(words[1]));
 				break;
 			case "ground":
-				foreach (WheelCollider wheel in Wheels())
-					wheel.isGrounded = words[1] == "on";
+				Scenes.Ground(words[1] == "on");
 				break;
 			case "signin":
 				GPGManager.authenticationSucceeded("player");
@@ -102,11 +97,6 @@ static class Program
 				return;
 		}
 		Host.Frame();
-	}
-
-	static WheelCollider[] Wheels()
-	{
-		return Host.objects.SelectMany(o => o.GetComponents(typeof(WheelCollider))).Cast<WheelCollider>().ToArray();
 	}
 
 	/// <summary>An object's position, state and fields, or a static member's value.</summary>

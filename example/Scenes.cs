@@ -2,6 +2,7 @@
 // scripts look them up, inspector fields filled, blank textures for the art. The screen is
 // 1024 x 768; positions are fractions of it, pixel insets are laid out for 1024 pixels wide.
 using System;
+using System.Linq;
 using RacingGameKit;
 using UnityEngine;
 
@@ -15,8 +16,28 @@ public static class Scenes
 		Host.scenes = names;
 		Host.build = Build;
 		Host.Boot(scene);
-		if (platform != null)
-			Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), platform);
+		Application.platform = (RuntimePlatform)Enum.Parse(typeof(RuntimePlatform), platform ?? "LinuxPlayer");
+	}
+
+	/// <summary>Stands for the physics engine: the bike's velocity and its wheels' rpm for that speed.</summary>
+	public static void Speed(float kmh)
+	{
+		float metres = kmh / 3.6f;
+		GameObject.FindWithTag("Player").rigidbody.velocity = new Vector3(metres, 0, 0);
+		foreach (WheelCollider wheel in Wheels())
+			wheel.rpm = (float)(metres / (2 * Math.PI * wheel.radius) * 60);
+	}
+
+	/// <summary>Stands for the physics engine: whether the wheels touch the ground.</summary>
+	public static void Ground(bool on)
+	{
+		foreach (WheelCollider wheel in Wheels())
+			wheel.isGrounded = on;
+	}
+
+	static WheelCollider[] Wheels()
+	{
+		return Host.objects.SelectMany(o => o.GetComponents(typeof(WheelCollider))).Cast<WheelCollider>().ToArray();
 	}
 
 	static void Build(string scene)

@@ -29,7 +29,6 @@ namespace UnityEngine
 			Time.time = 0;
 			Time.timeScale = 1;
 			AudioListener.volume = 1;
-			Application.platform = RuntimePlatform.LinuxPlayer;
 			PlayerPrefs.prefs.Clear();
 			log.Clear();
 			held.Clear();
@@ -99,6 +98,13 @@ namespace UnityEngine
 			Frame();
 		}
 
+		/// <summary>A tap at the centre of a GUITexture.</summary>
+		public static void Tap(GUITexture texture)
+		{
+			Rect r = texture.GetScreenRect();
+			Tap(r.x + r.width / 2, r.y + r.height / 2);
+		}
+
 		static void Each(string callback)
 		{
 			foreach (MonoBehaviour script in Scripts())
@@ -149,7 +155,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform;
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 		public static int loadedLevel;
 		public static readonly bool isPlaying = true;
 

@@ -15,11 +15,13 @@ public class StoreTests
 	public void UnpaidPurchaseKeepsTheButtonAndAsksForTheInventoryAgain()
 	{
 		Game.Open("new menu");
-		Assert.Equal(1, InventoryQueries());
+		Host.Load("new menu");
+		Host.Frame();
+		Assert.Equal(2, InventoryQueries());
 		Game.Tap("Btn_Buy_UnLckAllTrucks");
 		Assert.Contains("Btn_Buy_UnLckAllTrucks Is Released", Host.log);
 		Assert.Contains(Host.log, l => l.StartsWith("GoogleIAB: purchase failed") && l.Contains(AllTrucks + ")"));
-		Assert.Equal(2, InventoryQueries());
+		Assert.Equal(3, InventoryQueries());
 		Assert.NotNull(Game.Find("Btn_Buy_UnLckAllTrucks"));
 		Assert.Equal("", PlayerPrefs.GetString(gameEnum.Bike2UnLocked));
 	}

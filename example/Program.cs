@@ -79,8 +79,7 @@ static class Program
 				Show(rest);
 				return;
 			case "set":
-				FieldInfo field = Member(words[1]) as FieldInfo;
-				field.SetValue(null, Parse(words[2], field.FieldType));
+				Set(words[1].Split('.'), words[2]);
 				return;
 			case "call":
 				MethodInfo method = TypeNamed(words[1].Split('.')[0]).GetMethods(Statics)
@@ -117,6 +116,23 @@ static class Program
 				if (f.DeclaringType != typeof(UnityEngine.Object))
 					Console.WriteLine("  " + t.Name + "." + f.Name + " = " + Format(f.GetValue(c)));
 		}
+	}
+
+	/// <summary>A field of an object's scripts, or else a static field.</summary>
+	static void Set(string[] dotted, string text)
+	{
+		GameObject o = GameObject.Find(dotted[0]);
+		foreach (Component c in o == null ? new Component[0] : o.GetComponents(typeof(Component)))
+		{
+			FieldInfo f = c.GetType().GetField(dotted[1]);
+			if (f != null)
+			{
+				f.SetValue(c, Parse(text, f.FieldType));
+				return;
+			}
+		}
+		FieldInfo field = (FieldInfo)Member(string.Join(".", dotted));
+		field.SetValue(null, Parse(text, field.FieldType));
 	}
 
 	static MemberInfo Member(string dotted)

@@ -14,6 +14,21 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void LevelButtonsAreFittedToTheScreenWidth()
+	{
+		Screen.width = 512;
+		try
+		{
+			Game.Open("levels");
+			Assert.Equal(75, Game.Find("L1").guiTexture.pixelInset.width);
+		}
+		finally
+		{
+			Screen.width = 1024;
+		}
+	}
+
+	[Fact]
 	public void LevelTapsAreIgnoredAfterLFalseUntilLevelselAndWhileMoreGamesShows()
 	{
 		Game.Open("levels");

@@ -28,7 +28,8 @@ namespace UnityEngine
 				if (child.transform.IsUnder(go.transform))
 				{
 					foreach (MonoBehaviour script in child.Scripts())
-						script.Call("OnDisable");
+						if (script.enabled && child.activeInHierarchy)
+							script.Call("OnDisable");
 					GameObject.all.Remove(child);
 				}
 			}

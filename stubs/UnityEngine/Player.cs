@@ -105,10 +105,12 @@ namespace UnityEngine
 			Tap(r.x + r.width / 2, r.y + r.height / 2);
 		}
 
+		/// <summary>A script added during the frame waits for its Start in the next.</summary>
 		static void Each(string callback)
 		{
 			foreach (MonoBehaviour script in Scripts())
-				script.Call(callback);
+				if (script.started)
+					script.Call(callback);
 		}
 
 		static IEnumerable<MonoBehaviour> Scripts()

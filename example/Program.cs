@@ -84,6 +84,8 @@ static class Program
 			case "call":
 				MethodInfo method = TypeNamed(words[1].Split('.')[0]).GetMethods(Statics)
 					.First(m => m.Name == words[1].Split('.')[1] && m.GetParameters().Length == words.Length - 2);
+				if (method.DeclaringType == typeof(PlayerPrefs) && method.Name.StartsWith("Set"))
+					throw new InvalidOperationException("PlayerPrefs hold what was bought: only the store writes them");
 				object result = method.Invoke(null, method.GetParameters().Select((p, i) => Parse(words[i + 2], p.ParameterType)).ToArray());
 				if (method.ReturnType != typeof(void))
 					Console.WriteLine(words[1] + " -> " + Format(result));

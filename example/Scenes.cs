@@ -69,9 +69,15 @@ public static class Scenes
 		return texture;
 	}
 
-	/// <summary>The buttons of a settings panel, where Msettings' Checking slides them.</summary>
-	static void SettingsButtons(GameObject panel)
+	/// <summary>
+	/// A settings panel (Msettings or settings: the same fields), the sound on, and its buttons
+	/// where Msettings' Checking slides them.
+	/// </summary>
+	static void SettingsPanel(GameObject panel, dynamic settings)
 	{
+		settings.test = true;
+		settings.on = new Texture { name = "on" };
+		settings.off1 = new Texture { name = "off" };
 		Gui("sett", 0.45f, 0.65f, 100, 50, panel);
 		Gui("content", 0.56f, 0.65f, 100, 50, panel);
 		Gui("off", 0.45f, 0.09f, 100, 50, panel);
@@ -107,10 +113,7 @@ public static class Scenes
 		settings.mholder = menu;
 		settings.lsettings = panel;
 		settings.mtitle = title;
-		settings.test = true;
-		settings.on = new Texture { name = "on" };
-		settings.off1 = new Texture { name = "off" };
-		SettingsButtons(panel);
+		SettingsPanel(panel, settings);
 
 		Make("GameServices").AddComponent<GSConfig>();
 		Store_RS store = Make("Store").AddComponent<Store_RS>();
@@ -135,10 +138,7 @@ public static class Scenes
 		settings settings = holder.AddComponent<settings>();
 		settings.lsettings = screen;
 		settings.hold = screen;
-		settings.test = true;
-		settings.on = new Texture { name = "on" };
-		settings.off1 = new Texture { name = "off" };
-		SettingsButtons(holder);
+		SettingsPanel(holder, settings);
 	}
 
 	static void Garage()

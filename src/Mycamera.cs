@@ -191,7 +191,8 @@ public class Mycamera : MonoBehaviour {
 			
 			test1.gameObject.audio.enabled=true;
 			
-			
+			// A pause started while already paused waits on stopped time; it must not stop time again.
+			StopCoroutine("PauseGame");
 			Time.timeScale=1;
 		iTween.MoveTo (pauseholder, iTween.Hash ("x",2,"time", 0.2f,  "easeType", iTween.EaseType.easeOutSine));
 

@@ -63,20 +63,20 @@ public class testmenu : MonoBehaviour {
 				Application.LoadLevel(level3);
 			}
 		}
-		if(GUI.Button(new Rect(Screen.width/3,Screen.height/2+75,Screen.width/4,Screen.height/12),"Level4"))
+		if(GUI.Button(new Rect(Screen.width/3,Screen.height/2+100,Screen.width/4,Screen.height/12),"Level4"))
 		{
 			Application.LoadLevel(level4);
 		}
-		if(GUI.Button(new Rect(Screen.width/3,Screen.height/2+150,Screen.width/4,Screen.height/12),"Level5"))
+		if(GUI.Button(new Rect(Screen.width/3,Screen.height/2+175,Screen.width/4,Screen.height/12),"Level5"))
 		{
 			Application.LoadLevel(level5);
 		}
 	}
 	void Update ()
 	{
-		// Calling an iterator method directly only creates the enumerator; none of Check's body
-		// runs unless it is started as a coroutine.
-		Check();
+		// Check runs as a coroutine; none starts while a found Rank waits to be destroyed.
+		if(rank==null)
+			StartCoroutine("Check");
 	}
 	private void CheckLevel(string str)
 	{

@@ -93,6 +93,16 @@ public class LevelTests
 		Assert.Equal("garage 3", Game.Scene);
 	}
 
+	[Fact]
+	public void TestMenuSendsALeftoverRankFromMenuOnceThenDestroysIt()
+	{
+		Game.Open("testmenu");
+		new GameObject("Rank");
+		Host.Run(0.3f);
+		Assert.Null(Game.Find("Rank"));
+		Assert.Single(Host.log, "SendMessage FromMenu has no receiver!");
+	}
+
 	[Theory]
 	[InlineData(402, "level1completed")]
 	[InlineData(327, "level2completed")]

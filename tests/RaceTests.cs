@@ -184,6 +184,16 @@ public class RaceTests
 	}
 
 	[Fact]
+	public void APauseWhilePausedDoesNotStopTimeAgainAfterClose()
+	{
+		Pause(false);
+		Key("escape");
+		Game.Tap("CLOSE");
+		Host.Run(1);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
 	public void Check1TurnsTheCameraToTheRoyalRiderThenBackToThePlayer()
 	{
 		Game.Open("garage 3");

@@ -11,14 +11,27 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
+		bool destroyed;
 
 		public override string ToString() { return name; }
 		public static implicit operator bool(Object o) { return o != null; }
 
+		/// <summary>A destroyed object equals null, as in Unity.</summary>
+		public static bool operator ==(Object a, Object b)
+		{
+			if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+				return (ReferenceEquals(a, null) || a.destroyed) && (ReferenceEquals(b, null) || b.destroyed);
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object o) { return ReferenceEquals(this, o); }
+		public override int GetHashCode() { return base.GetHashCode(); }
+
 		public static void Destroy(Object o)
 		{
+			o.destroyed = true;
 			GameObject go = o as GameObject;
-			if (go == null)
+			if (ReferenceEquals(go, null))
 			{
 				((Component)o).gameObject.components.Remove((Component)o);
 				return;
@@ -31,6 +44,7 @@ namespace UnityEngine
 						if (script.enabled && child.activeInHierarchy)
 							script.Call("OnDisable");
 					GameObject.all.Remove(child);
+					child.destroyed = true;
 				}
 			}
 		}
@@ -192,6 +206,7 @@ namespace UnityEngine
 	{
 		class Routine
 		{
+			public string method;
 			public IEnumerator steps;
 			public float wake;
 			public int frame;
@@ -203,6 +218,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		public void StartCoroutine(string methodName) { Call(methodName); }
+		public void StopCoroutine(string methodName) { routines.RemoveAll(r => r.method == methodName); }
 
 		/// <summary>
 		/// Calls a method by name; an IEnumerator it returns runs as a coroutine. An exception is
@@ -218,7 +234,7 @@ namespace UnityEngine
 				object result = method.Invoke(this, method.GetParameters().Length == 0 ? null : new object[] { value });
 				if (result is IEnumerator)
 				{
-					Routine routine = new Routine { steps = (IEnumerator)result };
+					Routine routine = new Routine { method = methodName, steps = (IEnumerator)result };
 					routines.Add(routine);
 					Step(routine);
 				}

@@ -135,7 +135,7 @@ public class MyAI : MonoBehaviour {
 
 	float wantedRPM=0;
 	float curRotation;
-	float brackF=0;
+	float brakeForce=0;
 	public Transform wheelFront;
 	public Transform wheelBack;
 	public Transform axleFront;
@@ -145,7 +145,7 @@ public class MyAI : MonoBehaviour {
 	public Light[] brakeLights;
 	public AudioClip brakeSound;
 	public GameObject brakeParticle;
-	GameObject[] Particle = new GameObject[4];
+	GameObject[] particles = new GameObject[4];
 
 	public AudioSource switchGear;
 	
@@ -155,11 +155,11 @@ public class MyAI : MonoBehaviour {
 		// below relies on this order.
 		wheels = new WheelData[2];
 
-		bool wheelsMotor = wheelDrive == JWheelDrive.Front || wheelDrive == JWheelDrive.All;
-		bool wheelsMotor2 = wheelDrive == JWheelDrive.Back || wheelDrive == JWheelDrive.All;
+		bool frontMotor = wheelDrive == JWheelDrive.Front || wheelDrive == JWheelDrive.All;
+		bool backMotor = wheelDrive == JWheelDrive.Back || wheelDrive == JWheelDrive.All;
 		
-		wheels[0]=SetWheelParams(wheelFront,axleFront,maxSteerAngle,wheelsMotor,axleFront.localPosition.y);
-		wheels[1]=SetWheelParams(wheelBack,axlelBack,0,wheelsMotor2,axlelBack.localPosition.y);
+		wheels[0]=SetWheelParams(wheelFront,axleFront,maxSteerAngle,frontMotor,axleFront.localPosition.y);
+		wheels[1]=SetWheelParams(wheelBack,axlelBack,0,backMotor,axlelBack.localPosition.y);
 		
 		//set the wheel parameters based on public variables
 		
@@ -426,11 +426,11 @@ public class MyAI : MonoBehaviour {
 				{
 					if(brake && motor > 0)
 					{
-						brackF=Mathf.Lerp(brackF,10,motor*Time.deltaTime);
+						brakeForce=Mathf.Lerp(brakeForce,10,motor*Time.deltaTime);
 					}
 					else
 					{
-						brackF=Mathf.Lerp(brackF,5,0.2f*Time.deltaTime);
+						brakeForce=Mathf.Lerp(brakeForce,5,0.2f*Time.deltaTime);
 					}
 					wantedRPM = 0;
 					col.brakeTorque = brakeTorque;
@@ -447,18 +447,18 @@ public class MyAI : MonoBehaviour {
 					if(speed>1)    
 						if(speed>20)
 						{
-							brackF = Mathf.Lerp (brackF, 1,0.01f);
+							brakeForce = Mathf.Lerp (brakeForce, 1,0.01f);
 							
 						
 							}
 						else
 						{
-							brackF = Mathf.Lerp (brackF,3,0.01f);
+							brakeForce = Mathf.Lerp (brakeForce,3,0.01f);
 						
 						}
 					else
 					{
-						brackF = Mathf.Lerp (brackF, 0,0.01f);
+						brakeForce = Mathf.Lerp (brakeForce, 0,0.01f);
 						
 					}
 					curRotation = wheel.rotation;//store wheel rotation
@@ -478,41 +478,41 @@ public class MyAI : MonoBehaviour {
 				{
 					// particleCounter matches the wheel index, so each wheel owns one emitter,
 					// created once and parented to the bike.
-					if(Particle[particleCounter] == null)
+					if(particles[particleCounter] == null)
 					{
-						Particle[particleCounter] = Instantiate(brakeParticle,wheel.transform.position,Quaternion.identity) as GameObject;
-						Particle[particleCounter].name="WheelParticle";
-						Particle[particleCounter].transform.parent=this.gameObject.transform;
-						Particle[particleCounter].AddComponent<AudioSource>().clip=brakeSound;
+						particles[particleCounter] = Instantiate(brakeParticle,wheel.transform.position,Quaternion.identity) as GameObject;
+						particles[particleCounter].name="WheelParticle";
+						particles[particleCounter].transform.parent=this.gameObject.transform;
+						particles[particleCounter].AddComponent<AudioSource>().clip=brakeSound;
 
 					}
 				
 
-					emit = Particle[particleCounter].GetComponent<ParticleEmitter>();
-					if(brake||brackF>3||motor<0)
+					emit = particles[particleCounter].GetComponent<ParticleEmitter>();
+					if(brake||brakeForce>3||motor<0)
 					{
 						if(speed>10&&currentGear>0)
 						{
-							if(motor<0||((brake||brackF>3)&& wheel==wheels[1]))
+							if(motor<0||((brake||brakeForce>3)&& wheel==wheels[1]))
 							{
-								if(!Particle[particleCounter].audio.isPlaying)
-								Particle[particleCounter].audio.Play();
+								if(!particles[particleCounter].audio.isPlaying)
+								particles[particleCounter].audio.Play();
 								emit.emit = true;
-								Particle[particleCounter].audio.volume = Mathf.Clamp(speed/25,0,1);
+								particles[particleCounter].audio.volume = Mathf.Clamp(speed/25,0,1);
 							}
 							
 						}
 						else
 						{
 							emit.emit = false;
-							Particle[particleCounter].audio.volume = Mathf.Lerp(Particle[particleCounter].audio.volume,0,0.1f);
+							particles[particleCounter].audio.volume = Mathf.Lerp(particles[particleCounter].audio.volume,0,0.1f);
 							
 						}
 					}
 					else
 					{
 						emit.emit = false;
-						Particle[particleCounter].audio.volume = Mathf.Lerp(Particle[particleCounter].audio.volume,0,0.1f);
+						particles[particleCounter].audio.volume = Mathf.Lerp(particles[particleCounter].audio.volume,0,0.1f);
 						
 					}
 				}
@@ -535,9 +535,9 @@ public class MyAI : MonoBehaviour {
 			{
 				groundHit=false;
 				rigidbody.angularDrag=0;
-				if(Particle[particleCounter]!=null)
+				if(particles[particleCounter]!=null)
 				{
-					emit = Particle[particleCounter].GetComponent<ParticleEmitter>();
+					emit = particles[particleCounter].GetComponent<ParticleEmitter>();
 					emit.emit = false;
 				}
 				// Airborne wheels hang at full suspension extension below their start position.

@@ -14,7 +14,7 @@ public class Mycamera : MonoBehaviour {
 	
 	bool time;
 	public static GUITexture pause;
-	GameObject target1;
+	GameObject royalRider;
 	private Race_Camera		_Gamecamera;
 	GameObject player;
 	GameObject ragdoll;
@@ -71,19 +71,19 @@ public class Mycamera : MonoBehaviour {
 	/// </summary>
 	void Check1()
 	{
-		target1=GameObject.FindWithTag("royalrider");
+		royalRider=GameObject.FindWithTag("royalrider");
 		
 		_Gamecamera.GameCameraSettings.RotationDamping=0f;
 		
-		StartCoroutine ("Test");
+		StartCoroutine ("FollowRoyalRider");
 	}
 	
 	
-	IEnumerator Test(){
+	IEnumerator FollowRoyalRider(){
 		// The short wait lets the target be set a moment after Check1 runs.
 		yield return new WaitForSeconds (0.1f);
 		
-		_Gamecamera.target=target1.transform;
+		_Gamecamera.target=royalRider.transform;
 		
 		_Gamecamera.DynamicFOVSettings.Enabled=true;
 		
@@ -181,15 +181,15 @@ public class Mycamera : MonoBehaviour {
 	}
 	IEnumerator Returntogame(){
 		
-		GameObject test=GameObject.Find("FINISH");
+		GameObject finish=GameObject.Find("FINISH");
 			
-			test.gameObject.audio.enabled=true;
+			finish.gameObject.audio.enabled=true;
 			
 			
 			
-			GameObject test1=GameObject.FindWithTag("Player");
+			GameObject playerObject=GameObject.FindWithTag("Player");
 			
-			test1.gameObject.audio.enabled=true;
+			playerObject.gameObject.audio.enabled=true;
 			
 			// A pause started while already paused waits on stopped time; it must not stop time again.
 			StopCoroutine("PauseGame");
@@ -209,13 +209,13 @@ public class Mycamera : MonoBehaviour {
 		
 		AudioListener.volume=0;
 		
-		GameObject test=GameObject.Find("FINISH");
-		test.gameObject.audio.enabled=false;
+		GameObject finish=GameObject.Find("FINISH");
+		finish.gameObject.audio.enabled=false;
 		
 		
 		
-		GameObject test1=GameObject.FindWithTag("Player");
-		test1.gameObject.audio.enabled=false;
+		GameObject playerObject=GameObject.FindWithTag("Player");
+		playerObject.gameObject.audio.enabled=false;
 		
 		
 		iTween.MoveTo (pauseholder, iTween.Hash ("x",0,"time", 0.2f,  "easeType", iTween.EaseType.easeOutSine));

@@ -6,9 +6,6 @@ using RacingGameKit;
 public class Score : MonoBehaviour
 {
 
-		public Score ()
-		{
-		}
 	void Start () {
 		
 

@@ -15,15 +15,15 @@ public class NewMenu : MonoBehaviour
 		public Transform g2;
 		public Transform y1;
 		public Transform y2;
-		Transform Gobject;
-		Transform Yobject;
+		Transform greenTarget;
+		Transform yellowTarget;
 		public GameObject greenBike;
 		public GameObject yellowBike;
 
 		void Start ()
 		{
-				Gobject = g1;
-				Yobject = y2;
+				greenTarget = g1;
+				yellowTarget = y2;
 				StartCoroutine ("ChangePoints");
 				showedtimes++;
 		}
@@ -36,16 +36,16 @@ public class NewMenu : MonoBehaviour
 		{
 		
 				yield return new WaitForSeconds (6.0f);
-				Gobject = g2;
-				Yobject = y1;
+				greenTarget = g2;
+				yellowTarget = y1;
 				StartCoroutine ("ChangePoints2");
 		}
 
 		IEnumerator ChangePoints2 ()
 		{
 				yield return new WaitForSeconds (6.0f);
-				Gobject = g1;
-				Yobject = y2;
+				greenTarget = g1;
+				yellowTarget = y2;
 				StartCoroutine ("ChangePoints");
 		}
 }

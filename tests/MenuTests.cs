@@ -42,10 +42,10 @@ public class MenuTests
 		Assert.Equal(before + 1, NewMenu.showedtimes);
 		NewMenu showcase = Game.Script<NewMenu>("Showcase");
 		Host.Run(6.1f);
-		Assert.Same(showcase.g2, Game.Field(showcase, "Gobject"));
-		Assert.Same(showcase.y1, Game.Field(showcase, "Yobject"));
+		Assert.Same(showcase.g2, Game.Field(showcase, "greenTarget"));
+		Assert.Same(showcase.y1, Game.Field(showcase, "yellowTarget"));
 		Host.Run(6);
-		Assert.Same(showcase.g1, Game.Field(showcase, "Gobject"));
+		Assert.Same(showcase.g1, Game.Field(showcase, "greenTarget"));
 	}
 
 	[Fact]
